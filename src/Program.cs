@@ -77,10 +77,9 @@ namespace TestAsm
                                 // Each line must hold one hex number; a line that is not valid hex
                                 // throws and ends the program, and the value is cast straight to a
                                 // single UTF-16 char.
-                                int myvar = Convert.ToInt32(s, 16);
-                                char c = (char)myvar;
+                                char c = (char)Convert.ToInt32(s, 16);
                                 Console.Write(c);
-                                val += c.ToString();
+                                val += c;
                                 // The limit is the name length plus 7, so a 5-character name
                                 // allows up to 12 lines; the flag is set on every line past that
                                 // and stays set for the rest of the run.
